@@ -192,16 +192,16 @@ namespace wceStart
                             // Keys are compared after trimming and are case-sensitive. An unknown
                             // key is ignored, but its value line is still consumed. If a key
                             // appears twice, the later value wins.
-                            if (sCampo == clsCon.sEtiGuepardGPS) Varglo.sGartatoGPS = sValor;
+                            if (sCampo == clsCon.sEtiSelreraGPS) Varglo.sGartatoGPS = sValor;
                             else if (sCampo == clsCon.sEtiTomtomGPS) Varglo.sTomtomGPS = sValor;
                             else if (sCampo == clsCon.sEtiExplorer) Varglo.sExplorer = sValor;
-                            else if (sCampo == clsCon.sEtiGuepardSoft) Varglo.sGuepardSoft = sValor;
-                            else if (sCampo == clsCon.sEtiGuepardVideo) Varglo.sGuepardVideo = sValor;
-                            else if (sCampo == clsCon.sEtiGuepardAudio) Varglo.sGuepardAudio = sValor;
-                            else if (sCampo == clsCon.sEtiGuepardFoto) Varglo.sGuepardFoto = sValor;
-                            else if (sCampo == clsCon.sEtiGuepardCalc) Varglo.sGuepardCalc = sValor;
-                            else if (sCampo == clsCon.sEtiGuepardBreakout) Varglo.sGuepardBreakout = sValor;
-                            else if (sCampo == clsCon.sEtiGuepardBubbles) Varglo.sGuepardBubbles = sValor;
+                            else if (sCampo == clsCon.sEtiSelreraSoft) Varglo.sSelreraSoft = sValor;
+                            else if (sCampo == clsCon.sEtiSelreraVideo) Varglo.sSelreraVideo = sValor;
+                            else if (sCampo == clsCon.sEtiSelreraAudio) Varglo.sSelreraAudio = sValor;
+                            else if (sCampo == clsCon.sEtiSelreraFoto) Varglo.sSelreraFoto = sValor;
+                            else if (sCampo == clsCon.sEtiSelreraCalc) Varglo.sSelreraCalc = sValor;
+                            else if (sCampo == clsCon.sEtiSelreraBreakout) Varglo.sSelreraBreakout = sValor;
+                            else if (sCampo == clsCon.sEtiSelreraBubbles) Varglo.sSelreraBubbles = sValor;
                             else if (sCampo == clsCon.sEtiAplic1) Varglo.sAplic1 = sValor;
                             else if (sCampo == clsCon.sEtiAplic2) Varglo.sAplic2 = sValor;
                             else if (sCampo == clsCon.sEtiAplic3) Varglo.sAplic3 = sValor;
@@ -389,7 +389,6 @@ namespace wceStart
                 // With an empty destination, Copiar turns it into "\", so the backup's top-level
                 // folders land at the root. For example, <sDirBackup>\Windows\a.dat goes to
                 // \Windows\a.dat, mirroring the layout BackupArchivos creates.
-                Copiar(Varglo.sDirBackup, "", false, false);
                 Copiar(Varglo.sDirBackup, "", false, false);
 
                 return true;

@@ -31,7 +31,7 @@ namespace wceStart
         /// Folder of the running assembly with a trailing backslash, e.g. "\Program
         /// Files\GStart\GStart.exe" gives "\Program Files\GStart\".
         /// </summary>
-        public String sRutaFicheros = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase) + "\\";
+        public String sRutaFicheros = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\";
 
         /// <summary>
         /// Varglo fields start as this same text to mean "not set", so the two must stay identical.

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace wceStart
 {
-    public partial class frmMsg : wceStart.frmBaseSimple
+    public partial class frmMsg : wceStart.frmBase
     {
         Funciones clsFun = new Funciones();
 
