@@ -72,6 +72,21 @@ namespace wceStart.Tests
         }
 
         /// <summary>
+        /// Loads the settings file on a thread of its own; no dialog may open.
+        /// </summary>
+        public static void Cargar()
+        {
+            EnHilo(() =>
+            {
+                using (Respuestas respuestas = new Respuestas())
+                {
+                    Assert.True(new Funciones().CargarParametros());
+                    Assert.Empty(respuestas.Textos);
+                }
+            });
+        }
+
+        /// <summary>
         /// The settings file that src/ ships.
         /// </summary>
         public static string IniDelProyecto()
@@ -157,7 +172,11 @@ namespace wceStart.Tests
         public static frmPpal Menu()
         {
             frmPpal f = new frmPpal();
-            Llamar(f, "InicializaAplic");
+            using (Respuestas respuestas = new Respuestas())
+            {
+                Llamar(f, "InicializaAplic");
+                Assert.Empty(respuestas.Textos);
+            }
             return f;
         }
     }

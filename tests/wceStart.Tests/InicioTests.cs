@@ -108,7 +108,7 @@ namespace wceStart.Tests
                 "[SELRERACALC]", "calc", "[SELRERABREAKOUT]", "breakout", "[SELRERABUBBLES]", "bubbles",
                 "[APLICACION1]", @"#\SDMMC\aplic1.exe", "[NOMAPLIC1]", "  Mapa  ") + "\r\n");
 
-            Assert.True(new Funciones().CargarParametros());
+            Entorno.Cargar();
 
             Assert.Equal(@"\SDMMC\gps.exe", Varglo.sGartatoGPS);
             Assert.Equal(@"\SDMMC\tomtom.exe", Varglo.sTomtomGPS);
@@ -121,7 +121,7 @@ namespace wceStart.Tests
             Assert.Contains("[DIRBACKUP]\r\n#\\SDMMC\\GSBackup", sTexto);
 
             Entorno.Preparar();
-            Assert.True(new Funciones().CargarParametros());
+            Entorno.Cargar();
 
             Assert.Equal(@"\ResidentFlash\Solitaire.exe", Varglo.sSolitario);
             Assert.Equal("", Varglo.sDirBackup);
@@ -135,7 +135,7 @@ namespace wceStart.Tests
             string sTexto = Entorno.IniDelProyecto();
             File.WriteAllText(Entorno.Ini, sTexto);
 
-            Assert.True(new Funciones().CargarParametros());
+            Entorno.Cargar();
 
             foreach (FieldInfo campo in typeof(Varglo).GetFields(BindingFlags.Public | BindingFlags.Static))
                 if (campo.FieldType == typeof(string)) Assert.True((string)campo.GetValue(null) != "NULL", campo.Name);
