@@ -30,9 +30,11 @@ namespace wceStart
             {
                 laAplic[i].Text = sNomAplic[i];
                 // Read as a stream, so that device paths such as \SDMMC\imgAplic1.jpg are found
-                // where MONO_IOMAP maps them.
+                // where MONO_IOMAP maps them, and copied to a 32-bit bitmap: libgdiplus draws a
+                // 24-bit picture, as a JPEG file is, as nothing at its own size.
                 if (File.Exists(sIcoAplic[i]))
-                    picAplic[i].Image = new Bitmap(new MemoryStream(File.ReadAllBytes(sIcoAplic[i])));
+                    using (Image imagen = Image.FromStream(new MemoryStream(File.ReadAllBytes(sIcoAplic[i]))))
+                        picAplic[i].Image = new Bitmap(imagen);
                 else
                     picAplic[i].Image = null;
             }

@@ -11,8 +11,14 @@ namespace OpenNETCF.Media
             set { player.SoundLocation = value; }
         }
 
+        /// <summary>
+        /// Loads first, so that a sample that cannot be read fails here, on the caller's thread,
+        /// as the framework's SoundPlayer does, and not on Mono's playing thread, which would end
+        /// the process.
+        /// </summary>
         public void Play()
         {
+            player.Load();
             player.Play();
         }
     }

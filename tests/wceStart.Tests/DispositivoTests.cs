@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using OpenNETCF.Windows.Forms;
@@ -13,8 +14,39 @@ namespace wceStart.Tests
             Entorno.Preparar();
         }
 
+        /// <summary>
+        /// The device's sample that each tap plays, \Windows\startup.wav: a tenth of a second of
+        /// silence.
+        /// </summary>
+        private static void Muestra(string psRuta)
+        {
+            using (BinaryWriter w = new BinaryWriter(File.Create(psRuta)))
+            {
+                w.Write("RIFF".ToCharArray()); w.Write(36 + 1600); w.Write("WAVEfmt ".ToCharArray());
+                w.Write(16); w.Write((short)1); w.Write((short)1); w.Write(8000); w.Write(16000); w.Write((short)2); w.Write((short)16);
+                w.Write("data".ToCharArray()); w.Write(1600); w.Write(new byte[1600]);
+            }
+        }
+
         [Fact]
         public void ElVolumenBajaYSubePorPasosYLaZonaDerechaCierra()
+        {
+            bool bCarpeta = !Directory.Exists("/Windows");
+            bool bMuestra = !File.Exists("/Windows/startup.wav");
+            Directory.CreateDirectory("/Windows");
+            if (bMuestra) Muestra("/Windows/startup.wav");
+            try
+            {
+                Volumen();
+            }
+            finally
+            {
+                if (bCarpeta) Directory.Delete("/Windows", true);
+                else if (bMuestra) File.Delete("/Windows/startup.wav");
+            }
+        }
+
+        private static void Volumen()
         {
             Entorno.EnHilo(() =>
             {
