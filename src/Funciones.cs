@@ -353,9 +353,9 @@ namespace wceStart
 
         public void ApagarWce()
         {
-            // The target state comes from POWER_STATE_OFF, and POWER_FORCE asks for the transition
-            // to be forced.
-            SetSystemPowerState(string.Empty, POWER_STATE_OFF, POWER_FORCE);
+            // With no state name, the target state comes from POWER_STATE_OFF, and POWER_FORCE
+            // asks for the transition to be forced.
+            SetSystemPowerState(null, POWER_STATE_OFF, POWER_FORCE);
         }
 
         public Icon ExtraeIcono(string psRuta)
@@ -378,7 +378,7 @@ namespace wceStart
             hIcon = new IntPtr();
             ExtractIconEx(psRuta, 0, 0, ref hIcon, 1);
 
-            return Image.FromHbitmap(hIcon);
+            return Icon.FromHandle(hIcon).ToBitmap();
         }
 
         public bool Restaurar()
@@ -769,7 +769,7 @@ namespace wceStart
                 // The trailing separator lets file and folder names be appended directly below.
                 // For example, "\SDMMC\GSBackup" becomes "\SDMMC\GSBackup\".
                 sDirDestino += @"\";
-                sDirDestino.Replace(@"\\", @"\");
+                sDirDestino = sDirDestino.Replace(@"\\", @"\");
 
                 if (bCrearDirDestio) {
                     try {
@@ -797,15 +797,16 @@ namespace wceStart
             DirectoryInfo[] diSubCarpetas;
             FileInfo[] fiArchivos;
             // Each folder's files are copied before its subfolders, recursing with no depth limit.
-            // Folders are created even when they end up empty.
+            // Folders are created even when they end up empty. A folder that cannot be listed is
+            // left empty, and the rest are still copied.
             for (int iDir = 0; iDir < diCarpetas.Length; iDir++) {
                 try {
                     Directory.CreateDirectory(sDirDestino + diCarpetas[iDir].Name);
                 } catch { }
                 fiArchivos = Obtener_Archivos(diCarpetas[iDir].FullName);
-                CopiarArchivos(fiArchivos, sDirDestino + diCarpetas[iDir].Name + @"\");
+                if (fiArchivos != null) CopiarArchivos(fiArchivos, sDirDestino + diCarpetas[iDir].Name + @"\");
                 diSubCarpetas = Obtener_Carpetas(diCarpetas[iDir].FullName);
-                if (diSubCarpetas.Length > 0) CopiarArchivosDir(diSubCarpetas, sDirDestino + diCarpetas[iDir].Name + @"\");
+                if (diSubCarpetas != null && diSubCarpetas.Length > 0) CopiarArchivosDir(diSubCarpetas, sDirDestino + diCarpetas[iDir].Name + @"\");
             }  
         }
 

@@ -340,6 +340,7 @@ namespace wceStart
                     partes[5] = "\n\r©welsavik-productions,2008";
                     frmMsg msgAcerca = new frmMsg(string.Concat(partes), false);
                     msgAcerca.ShowDialog();
+                    msgAcerca.Dispose();
                 }
                 return;
             }
@@ -383,8 +384,8 @@ namespace wceStart
         /// </summary>
         private void InicializaAplic()
         {
-            // If a step throws, the remaining steps are skipped, and the finally block still
-            // restores the default cursor.
+            // If a step throws, the remaining steps are skipped, the error is shown, and the
+            // finally block still restores the default cursor.
             try
             {
                 clsCon = new Constantes();
@@ -433,8 +434,9 @@ namespace wceStart
                 TopMost = false;
                 this.Refresh();
             }
-            catch
+            catch (Exception e)
             {
+                MessageBox.Show(e.Message);
             }
             finally
             {

@@ -53,6 +53,34 @@ namespace wceStart.Tests
         }
 
         [Fact]
+        public void UnaCarpetaQueNoSePuedeLeerNoDetieneLaRestauracion()
+        {
+            // Each branch holds one; without the mend, the branch restored first stops the other.
+            foreach (string sRama in new[] { "uno", "dos" })
+            {
+                Escribir(Path.Combine(sBackup, "wceStartPrueba", sRama, sRama + ".txt"), sRama);
+                Directory.CreateDirectory(Path.Combine(sBackup, "wceStartPrueba", sRama, "cerrada"));
+                Entorno.Modo("000", Path.Combine(sBackup, "wceStartPrueba", sRama, "cerrada"));
+            }
+            Varglo.sDirBackup = sBackup;
+            try
+            {
+                Entorno.EnHilo(() => Entorno.SinPermisos(() =>
+                {
+                    Funciones clsFun = new Funciones();
+                    Assert.True(clsFun.Restaurar());
+                    Assert.Equal(2, clsFun.iCopiados);
+                }));
+                Assert.Equal("uno", File.ReadAllText("/wceStartPrueba/uno/uno.txt"));
+                Assert.Equal("dos", File.ReadAllText("/wceStartPrueba/dos/dos.txt"));
+            }
+            finally
+            {
+                if (Directory.Exists("/wceStartPrueba")) Directory.Delete("/wceStartPrueba", true);
+            }
+        }
+
+        [Fact]
         public void ElBackupCopiaLasCarpetasDelDispositivoNuevoOIncremental()
         {
             bool bCreada = !Directory.Exists("/Network");

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.IO;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -103,7 +104,7 @@ namespace wceStart.Tests
         {
             string sRuta = Path.Combine(Programas, psNombre);
             File.WriteAllText(sRuta, "#!/bin/sh\ntouch '" + Path.Combine(Marcas, psNombre) + "'\n");
-            Process.Start("chmod", "+x '" + sRuta + "'").WaitForExit();
+            Modo("+x", sRuta);
             File.Delete(Path.Combine(Marcas, psNombre));
             return sRuta;
         }
@@ -136,6 +137,33 @@ namespace wceStart.Tests
             hilo.Start();
             Assert.True(hilo.Join(60000), "the test did not end");
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
+        [DllImport("libc", SetLastError = true)]
+        private static extern int capget(int[] cabecera, int[] datos);
+
+        [DllImport("libc", SetLastError = true)]
+        private static extern int capset(int[] cabecera, int[] datos);
+
+        /// <summary>
+        /// Runs the action on this thread with the permissions of the files' owner alone, even as
+        /// root: without CAP_DAC_OVERRIDE and CAP_DAC_READ_SEARCH, a folder with mode 000 cannot be
+        /// listed and a file in a folder with mode 555 cannot be deleted.
+        /// </summary>
+        public static void SinPermisos(Action accion)
+        {
+            int[] cabecera = { 0x20080522, 0 }, datos = new int[6];
+            Assert.Equal(0, capget(cabecera, datos));
+            int iEfectivas = datos[0];
+            datos[0] &= ~6;
+            Assert.Equal(0, capset(cabecera, datos));
+            try { accion(); }
+            finally { datos[0] = iEfectivas; capset(cabecera, datos); }
+        }
+
+        public static void Modo(string psModo, string psRuta)
+        {
+            Process.Start("chmod", psModo + " '" + psRuta + "'").WaitForExit();
         }
 
         private const BindingFlags Miembros = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly;

@@ -83,6 +83,37 @@ namespace wceStart.Tests
         }
 
         [Fact]
+        public void UnPasoDelInicioQueFallaSeAvisa()
+        {
+            bool bCreada = !Directory.Exists("/ResidentFlash");
+            Directory.CreateDirectory("/ResidentFlash");
+            File.WriteAllText("/ResidentFlash/chgReg.gst", "");
+            Entorno.Modo("555", "/ResidentFlash");
+            File.WriteAllText(Entorno.Ini, "[DIRBACKUP]\r\n" + Path.Combine(Entorno.Raiz, "inicio") + "\r\n");
+            try
+            {
+                Entorno.EnHilo(() => Entorno.SinPermisos(() =>
+                {
+                    Varglo.bVieneReset = true;
+                    frmPpal menu = new frmPpal();
+                    using (Respuestas respuestas = new Respuestas())
+                    {
+                        Entorno.Llamar(menu, "InicializaAplic");
+                        Assert.Contains("chgReg.gst", Assert.Single(respuestas.Textos));
+                    }
+                    menu.Dispose();
+                }));
+            }
+            finally
+            {
+                Entorno.Modo("755", "/ResidentFlash");
+                File.Delete("/ResidentFlash/chgReg.gst");
+                if (bCreada) Directory.Delete("/ResidentFlash", true);
+                Registry.LocalMachine.OpenSubKey(@"System\Explorer\Shell Folders", true).SetValue("My Documents", @"\My Documents");
+            }
+        }
+
+        [Fact]
         public void ConDebugAvisaYMuestraElMenuSinExplorerNiRestaurar()
         {
             Entorno.Programa("explorer.exe");
