@@ -89,7 +89,7 @@ namespace wceStart.Tests
             Directory.CreateDirectory("/ResidentFlash");
             File.WriteAllText("/ResidentFlash/chgReg.gst", "");
             Entorno.Modo("555", "/ResidentFlash");
-            File.WriteAllText(Entorno.Ini, "[DIRBACKUP]\r\n" + Path.Combine(Entorno.Raiz, "inicio") + "\r\n");
+            File.WriteAllText(Entorno.Ini, "[DIRBACKUP]\r\n" + Path.Combine(Entorno.Raiz, "sinBackup") + "\r\n");
             try
             {
                 Entorno.EnHilo(() => Entorno.SinPermisos(() =>
