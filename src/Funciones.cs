@@ -54,6 +54,9 @@ namespace wceStart
         public static extern IntPtr ExtractIconEx(string lpszFile, int nIconIndex, int hiconLarge, ref IntPtr hIcon, uint nIcons); 
 
         [DllImport("coredll.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
+
+        [DllImport("coredll.dll")]
         private static extern Int32 SetSystemPowerState(string psState, Int32 StateFlags, Int32 Options);
         [DllImport("aygshell.dll")]
         public static extern bool ExitWindowsEx(EWX uFlags, uint dwReserved);
@@ -364,10 +367,13 @@ namespace wceStart
 
             hIcon = new IntPtr();
             // A zero for the large-icon argument requests only the small icon of the file's first
-            // icon. If the file has none, hIcon stays zero.
+            // icon. If the file has none, hIcon stays zero. The returned icon is a copy, so the
+            // extracted handle is destroyed.
             ExtractIconEx(psRuta, 0, 0, ref hIcon, 1);
 
-            return Icon.FromHandle(hIcon);
+            Icon icono = (Icon)Icon.FromHandle(hIcon).Clone();
+            DestroyIcon(hIcon);
+            return icono;
         }
 
 
@@ -378,7 +384,9 @@ namespace wceStart
             hIcon = new IntPtr();
             ExtractIconEx(psRuta, 0, 0, ref hIcon, 1);
 
-            return Icon.FromHandle(hIcon).ToBitmap();
+            Image imagen = Icon.FromHandle(hIcon).ToBitmap();
+            DestroyIcon(hIcon);
+            return imagen;
         }
 
         public bool Restaurar()
