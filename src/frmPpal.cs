@@ -331,14 +331,7 @@ namespace wceStart
                 }
                 else if (Varglo.Activo == Constantes.Activo.Sistem)
                 {
-                    string[] partes = new string[6];
-                    partes[0] = clsCon.sVersion;
-                    partes[1] = "\n\r";
-                    partes[2] = clsCon.sFechaVersion;
-                    partes[3] = "\n\r";
-                    partes[4] = clsCon.sWeb;
-                    partes[5] = "\n\r©welsavik-productions,2008";
-                    frmMsg msgAcerca = new frmMsg(string.Concat(partes), false);
+                    frmMsg msgAcerca = new frmMsg(clsCon.sVersion + "\n\r" + clsCon.sFechaVersion + "\n\r" + clsCon.sWeb + "\n\r©welsavik-productions,2008", false);
                     msgAcerca.ShowDialog();
                     msgAcerca.Dispose();
                 }
