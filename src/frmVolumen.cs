@@ -55,7 +55,7 @@ namespace wceStart
                 {
                     // Steps up one level with the same bar values as the step down. At VERY_HIGH
                     // nothing changes, but the sample still plays.
-                    if (clsFun.Volume == 0)
+                    if (clsFun.Volume == Funciones.Volumes.OFF)
                     {
                         pbVolum.Value = 15;
                         clsFun.Volume = Funciones.Volumes.LOW;
@@ -120,7 +120,7 @@ namespace wceStart
         /// </summary>
         public void IniciaOtros()
         {
-            if (clsFun.Volume == 0)
+            if (clsFun.Volume == Funciones.Volumes.OFF)
             {
                 pbVolum.Value = 0;
             }
