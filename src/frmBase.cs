@@ -134,12 +134,12 @@ namespace wceStart
             this.Name = "frmBase";
             this.Text = "GStart";
             this.WindowState = FormWindowState.Maximized;
-            this.Load += new EventHandler(this.frmPpal_Load);
+            this.Load += new EventHandler(this.frmBase_Load);
             this.panel1.ResumeLayout(false);
             this.ResumeLayout(false);
         }
 
-        private void frmPpal_Load(object sender, EventArgs e)
+        private void frmBase_Load(object sender, EventArgs e)
         {
         }
 

@@ -159,7 +159,7 @@ namespace wceStart
             this.Name = "frmVolumen";
             this.Text = "GStart";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-            this.Load += new System.EventHandler(this.frmPpal_Load);
+            this.Load += new System.EventHandler(this.frmVolumen_Load);
             this.panel1.ResumeLayout(false);
             this.ResumeLayout(false);
 

@@ -118,7 +118,7 @@ namespace wceStart
         /// Gives the bar the same percentage per level as the tap handlers. Any other level leaves
         /// the designer value of 50.
         /// </summary>
-        public void IniciaOtros()
+        public void IniciaVolumen()
         {
             if (clsFun.Volume == Funciones.Volumes.OFF)
             {
@@ -149,11 +149,11 @@ namespace wceStart
         /// <summary>
         /// Any error while reading the volume is swallowed, so the form still opens.
         /// </summary>
-        private void frmPpal_Load(object sender, EventArgs e)
+        private void frmVolumen_Load(object sender, EventArgs e)
         {
             try
             {
-                IniciaOtros();
+                IniciaVolumen();
             }
             catch
             {
