@@ -78,13 +78,13 @@ namespace wceStart
     static class Program
     {
         [MTAThread]
-        static void Main(string[] psParam1)
+        static void Main(string[] psArgumentos)
         {
-            if (psParam1.Length > 0)
+            if (psArgumentos.Length > 0)
             {
                 // Only the first argument is checked, and the match is case-sensitive. Any other
                 // argument skips both the debug notice and the explorer launch below.
-                if (psParam1[0] == "-Debug")
+                if (psArgumentos[0] == "-Debug")
                 {
                     MessageBox.Show("GStart: Modo Debug");
                     Varglo.bDebug = true;
