@@ -298,8 +298,7 @@ namespace wceStart
                     Process.Start("\\ResidentFlash\\FShell_Nav.exe", "");
                     Application.Exit();
                 }
-            } catch (Exception e) {
-                string smsg = e.Message; 
+            } catch (Exception) {
                 MessageBox.Show("Imposible acceder a las Utilidades GPS.", "Utilidades GPS", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
             }
         }
@@ -348,8 +347,7 @@ namespace wceStart
                 sw.Close();
 
                 return true;
-            } catch (System.IO.IOException e) {
-                string em = e.Message;
+            } catch (System.IO.IOException) {
                 return false;
             }
         }
@@ -401,9 +399,8 @@ namespace wceStart
 
                 return true;
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                string s = e.Message;
                 return false;
             }
         }
@@ -456,9 +453,8 @@ namespace wceStart
 
                 return true;
             }
-            catch (IOException e)
+            catch (IOException)
             {
-                string s = e.Message;
                 return false;
             }
         }
@@ -534,8 +530,7 @@ namespace wceStart
                 }
 
                 return true;
-            } catch (Exception e) {
-                string s = e.Message;
+            } catch (Exception) {
                 return false;
             }
         }
@@ -580,9 +575,8 @@ namespace wceStart
 
                 return true;
             }
-            catch (IOException e)
+            catch (IOException)
             {
-                string s = e.Message;
                 return false;
             }
         }
